@@ -1,0 +1,61 @@
+-- 数据库结构：数据层第一次打开数据库时执行
+CREATE TABLE IF NOT EXISTS ItemType (
+    ItemTypeId INTEGER PRIMARY KEY AUTOINCREMENT,
+    TypeName TEXT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS Item (
+    SystemId INTEGER PRIMARY KEY AUTOINCREMENT,
+    ItemName TEXT NOT NULL,
+    Price REAL NOT NULL,
+    Type INTEGER NOT NULL,
+    Pic TEXT,
+    Detail TEXT
+);
+CREATE TABLE IF NOT EXISTS ItemMsg (
+    SystemId INTEGER PRIMARY KEY AUTOINCREMENT,
+    ItemId INTEGER NOT NULL,
+    UserName TEXT,
+    Comment TEXT,
+    UserIp TEXT,
+    Date DATETIME NOT NULL
+);
+CREATE TABLE IF NOT EXISTS MenuType (
+    MenuId TEXT PRIMARY KEY,
+    MenuName TEXT NOT NULL,
+    Type TEXT,
+    CreaterId TEXT,
+    CreateTime DATETIME NOT NULL,
+    Detail TEXT
+);
+CREATE TABLE IF NOT EXISTS Menu (
+    MenuId TEXT NOT NULL,
+    MenuItems TEXT NOT NULL
+);
+CREATE TABLE IF NOT EXISTS Orders (
+    Guid TEXT PRIMARY KEY,
+    MenuId TEXT NOT NULL,
+    Number INTEGER NOT NULL,
+    LoginName TEXT,
+    ActionTime DATETIME NOT NULL,
+    Mark TEXT,
+    State TEXT
+);
+CREATE TABLE IF NOT EXISTS Users (
+    Guid TEXT PRIMARY KEY,
+    LoginName TEXT NOT NULL,
+    Pwd TEXT,
+    Sex TEXT,
+    Display TEXT,
+    GroupId INTEGER NOT NULL,
+    Mark TEXT,
+    Contact TEXT,
+    Tel TEXT,
+    Reward INTEGER NOT NULL,
+    Verify INTEGER NOT NULL
+);
+CREATE TABLE IF NOT EXISTS News (
+    SystemId INTEGER PRIMARY KEY AUTOINCREMENT,
+    Title TEXT,
+    Context TEXT,
+    PublishTime DATETIME NOT NULL
+);
