@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 namespace ImpDDal
 {
     /// <summary>
-    /// SQLite 数据访问帮助类。连接字符串取自宿主配置 appSettings 的 ConnectionString，
+    /// SQLite 数据访问帮助类。连接字符串取自宿主配置（网站的 web.config 或程序的 App.config）appSettings 的 ConnectionString，
     /// 第一次打开某个数据库时执行 Schema.sql 建表。参数在 SQL 中依次写作 @p0、@p1……
     /// </summary>
     public static class SqliteHelper
