@@ -14,7 +14,7 @@ namespace Tests
     /// </summary>
     public class ItemTests
     {
-        private static long AddItem(string name, int type)
+        internal static long AddItem(string name, int type)
         {
             BItem op = new BItem();
             op.AddItem(new Item(name, 10f, type, null, null));

@@ -53,11 +53,8 @@ namespace Tests
         [Fact]
         public void MenuEntriesAreAddedReplacedShownAndDeleted()
         {
-            BItem items = new BItem();
-            items.AddItem(new Item("米饭", 2f, 1, null, null));
-            string rice = items.SelectNewItem()[0].SystemId.ToString();
-            items.AddItem(new Item("汤", 5f, 1, null, null));
-            string soup = items.SelectNewItem()[0].SystemId.ToString();
+            string rice = ItemTests.AddItem("米饭", 1).ToString();
+            string soup = ItemTests.AddItem("汤", 1).ToString();
             string menuId = AddMenuType("早餐", "creater");
 
             BMenu op = new BMenu();
