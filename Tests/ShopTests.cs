@@ -66,6 +66,11 @@ namespace Tests
 
             Assert.Equal(1, op.ModifyMenu(new List<Menu> { new Menu(menuId, soup) }, new Menu(menuId)));
             Assert.Equal(new[] { soup }, op.SelectMenu(menuId).Select(m => m.MenuItems));
+            // 重新添加失败（第二个元素没有菜品）时，原来的元素仍在；单独添加时也不留下一部分
+            Assert.Throws<Exception>(() => op.ModifyMenu(new List<Menu> { new Menu(menuId, rice), new Menu(menuId) }, new Menu(menuId)));
+            Assert.Equal(new[] { soup }, op.SelectMenu(menuId).Select(m => m.MenuItems));
+            Assert.Throws<Exception>(() => op.AddMenu(new List<Menu> { new Menu(menuId, rice), new Menu(menuId) }));
+            Assert.Equal(new[] { soup }, op.SelectMenu(menuId).Select(m => m.MenuItems));
             Assert.Equal(1, op.DeleteMenu(new Menu(menuId)));
             Assert.Empty(op.SelectMenu(menuId));
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using Business;
 using Model;
 using Xunit;
@@ -19,6 +20,7 @@ namespace Tests
             BUser op = new BUser();
             string name = "u" + Guid.NewGuid();
             User user = new User(name, "pw", "男", "张三", 1);
+            Assert.Equal(0, user.Reward);
             Assert.Equal(0, op.ExsitUser(user));
             Assert.Equal(1, op.CreateUser(user));
             Assert.Equal(1, op.ExsitUser(new User { LoginName = name }));
@@ -26,6 +28,7 @@ namespace Tests
             User logged = op.Login(name, "pw");
             Assert.True(Guid.TryParse(logged.Guid, out Guid unused));
             Assert.Equal(0, logged.Reward);
+            new BinaryFormatter().Serialize(new MemoryStream(), logged);
             Assert.Null(op.Login(name, "wrong"));
 
             Assert.Equal(1, op.ModifyUser(new User(name, "pw2", "男", "李四", 2)));

@@ -55,11 +55,14 @@ namespace Business
         {
             try
             {
-                // Editing is a delete followed by a re-add, not an update in place. The delete's
-                // result is ignored, and if AddMenu then fails, the old entries are already gone.
-                DeleteMenu(menu);
-                // The returned count comes only from the add step.
-                return AddMenu(menus);
+                // Editing is a delete followed by a re-add in one transaction, not an update in place.
+                // The delete's result is ignored; if AddMenu fails, both are rolled back.
+                return SqliteHelper.InTransaction(() =>
+                {
+                    DeleteMenu(menu);
+                    // The returned count comes only from the add step.
+                    return AddMenu(menus);
+                });
             }
             catch (Exception ex)
             {

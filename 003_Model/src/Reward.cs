@@ -2,11 +2,13 @@
  * Wraps an integer credit value with an optional string id; User uses it to back its read-only
  * Reward property.
  */
+using System;
 namespace Model
 {
     /// <summary>
     /// 包含了有关信用值的信息
     /// </summary>
+    [Serializable]
     public class Reward
     {
         private string guid;

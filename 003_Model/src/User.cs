@@ -1,9 +1,9 @@
 /*
  * Holds an account: string id, login name, password, display name, integer group, sex, remark,
  * contact details, phone and a credit value. Six constructors fill overlapping subsets, and fields
- * a constructor skips stay null, or zero for group. The credit value is kept in a separate Reward
- * object that only the nine-argument constructor creates, and the read-only Reward property reads
- * through it.
+ * a constructor skips stay null, or zero for group and credit. The credit value is kept in a separate
+ * Reward object, which only the nine-argument constructor sets to another value than zero, and the
+ * read-only Reward property reads through it.
  */
 using System;
 
@@ -29,7 +29,7 @@ namespace Model
         /// Wraps the credit value; User has no setter that replaces it and never exposes the
         /// object, so from outside it is fixed once constructed.
         /// </summary>
-        private Reward reward;
+        private Reward reward = new Reward(0);
 
         
         /// <summary>

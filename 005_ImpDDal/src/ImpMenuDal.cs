@@ -16,16 +16,19 @@ namespace ImpDDal
         }
 
         /// <summary>
-        /// 添加菜单元素，返回添加的条数
+        /// 在一个事务中添加菜单元素，返回添加的条数；有一条失败时一条也不添加
         /// </summary>
         public int AddMenu(IList<Menu> menus)
         {
-            int count = 0;
-            foreach (Menu menu in menus)
+            return SqliteHelper.InTransaction(() =>
             {
-                count += SqliteHelper.Execute("INSERT INTO Menu (MenuId, MenuItems) VALUES (@p0, @p1)", menu.MenuId, menu.MenuItems);
-            }
-            return count;
+                int count = 0;
+                foreach (Menu menu in menus)
+                {
+                    count += SqliteHelper.Execute("INSERT INTO Menu (MenuId, MenuItems) VALUES (@p0, @p1)", menu.MenuId, menu.MenuItems);
+                }
+                return count;
+            });
         }
 
         public int DeleteMenu(Menu menu)

@@ -16,6 +16,12 @@ namespace ImpDDal
         private static readonly HashSet<string> initialized = new HashSet<string>();
 
         /// <summary>
+        /// 本线程上 InTransaction 打开的连接，不在事务中时为 null
+        /// </summary>
+        [ThreadStatic]
+        private static SqliteConnection current;
+
+        /// <summary>
         /// 打开数据库连接
         /// </summary>
         private static SqliteConnection Open()
@@ -58,15 +64,59 @@ namespace ImpDDal
         }
 
         /// <summary>
+        /// 用本线程事务的连接（不在事务中时新开一个）执行 sql
+        /// </summary>
+        private static TResult Run<TResult>(string sql, object[] values, Func<SqliteCommand, TResult> run)
+        {
+            SqliteConnection conn = current ?? Open();
+            try
+            {
+                using (SqliteCommand cmd = Command(conn, sql, values))
+                {
+                    return run(cmd);
+                }
+            }
+            finally
+            {
+                if (conn != current)
+                {
+                    conn.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 在一个事务中执行 work，其中的增删改查共用一个连接；work 抛出异常时全部回滚。已在事务中时并入该事务
+        /// </summary>
+        public static T InTransaction<T>(Func<T> work)
+        {
+            if (current != null)
+            {
+                return work();
+            }
+            using (SqliteConnection conn = Open())
+            using (SqliteTransaction transaction = conn.BeginTransaction())
+            {
+                current = conn;
+                try
+                {
+                    T result = work();
+                    transaction.Commit();
+                    return result;
+                }
+                finally
+                {
+                    current = null;
+                }
+            }
+        }
+
+        /// <summary>
         /// 执行增删改，返回影响的行数
         /// </summary>
         public static int Execute(string sql, params object[] values)
         {
-            using (SqliteConnection conn = Open())
-            using (SqliteCommand cmd = Command(conn, sql, values))
-            {
-                return cmd.ExecuteNonQuery();
-            }
+            return Run(sql, values, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -74,11 +124,7 @@ namespace ImpDDal
         /// </summary>
         public static object Scalar(string sql, params object[] values)
         {
-            using (SqliteConnection conn = Open())
-            using (SqliteCommand cmd = Command(conn, sql, values))
-            {
-                return cmd.ExecuteScalar();
-            }
+            return Run(sql, values, cmd => cmd.ExecuteScalar());
         }
 
         /// <summary>
@@ -86,17 +132,18 @@ namespace ImpDDal
         /// </summary>
         public static IList<T> Query<T>(string sql, Func<IDataRecord, T> read, params object[] values)
         {
-            IList<T> list = new List<T>();
-            using (SqliteConnection conn = Open())
-            using (SqliteCommand cmd = Command(conn, sql, values))
-            using (SqliteDataReader reader = cmd.ExecuteReader())
+            return Run(sql, values, cmd =>
             {
-                while (reader.Read())
+                IList<T> list = new List<T>();
+                using (SqliteDataReader reader = cmd.ExecuteReader())
                 {
-                    list.Add(read(reader));
+                    while (reader.Read())
+                    {
+                        list.Add(read(reader));
+                    }
                 }
-            }
-            return list;
+                return list;
+            });
         }
 
         /// <summary>
