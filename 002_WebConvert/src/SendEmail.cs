@@ -11,13 +11,11 @@ namespace WebConvert
     {
         private delegate void FinishSend(string arg);
         private static event FinishSend finishSend;
-        private static SmtpClient sender;
 
         public static void SendEmailTxt(string title, string body)
         {
-            // The client is a static field replaced on every call, so a background send can run on
-            // a client set up by a later call.
-            sender = new SmtpClient();
+            // Each call sets up its own client and hands it to its background send with the message.
+            SmtpClient sender = new SmtpClient();
             sender.DeliveryMethod = SmtpDeliveryMethod.Network;
 
             // MailHost must hold at least five comma-separated fields in this order: host, port,
@@ -37,16 +35,16 @@ namespace WebConvert
             message.From = new MailAddress(mailValue[4]);
             message.To.Add(WebConfigurationManager.AppSettings["MailClient"]);
 
-            // This adds one more handler on every call and the event is never raised in the shown
-            // code.
-            finishSend += new FinishSend(SendEmail_finishSend);
+            // The handler is added once; the event is never raised in the shown code.
+            if (finishSend == null)
+                finishSend += new FinishSend(SendEmail_finishSend);
             try
             {
                 Thread sendThead = new Thread(new ParameterizedThreadStart(Send));
                 sendThead.IsBackground = true;
                 // The send runs on a background thread, so failures there are not caught by this
-                // try block.
-                sendThead.Start(message);
+                // try block; Send catches them itself.
+                sendThead.Start(new object[] { sender, message });
             }
             catch (Exception ex)
             {
@@ -54,12 +52,24 @@ namespace WebConvert
             }
         }
         /// <summary>
-        /// Expects the MailMessage passed by SendEmailTxt.
+        /// Expects the SmtpClient and the MailMessage passed by SendEmailTxt, and disposes both.
         /// </summary>
         private static void Send(object arg)
         {
-            MailMessage MyMessage = (MailMessage)arg;
-            sender.Send(MyMessage);
+            object[] args = (object[])arg;
+            try
+            {
+                using (SmtpClient sender = (SmtpClient)args[0])
+                using (MailMessage MyMessage = (MailMessage)args[1])
+                {
+                    sender.Send(MyMessage);
+                }
+            }
+            catch (Exception)
+            {
+                // The page has already been sent, so a failed send can't be shown there; it must
+                // not end the process either.
+            }
         }
         private static void SendEmail_finishSend(string arg)
         {
