@@ -139,15 +139,13 @@ namespace Business
         {
             // Rebuilds each entry by fetching it again by MenuId, one data-layer call per entry.
             // An empty input gives an empty list.
-            IList<MenuType> MenuTypes = new List<MenuType>();
-            MenuType item = null;
+            IList<MenuType> menuTypes = new List<MenuType>();
             foreach (var menu in list) 
             {
                 // This goes through ShowOneMenu, so a failure is wrapped again by its catch.
-                item = ShowOneMenu(menu.MenuId);
-                MenuTypes.Add(item);
+                menuTypes.Add(ShowOneMenu(menu.MenuId));
             }
-            return MenuTypes;
+            return menuTypes;
         }
         /// <summary>
         /// 获取热门商家
@@ -157,19 +155,17 @@ namespace Business
         {
             // This method has no try/catch, so data-layer exceptions reach the caller unwrapped,
             // unlike the other methods.
-            IList<MenuType> temp = new List<MenuType>();
+            IList<MenuType> menuTypes = new List<MenuType>();
             // SelectHotMenu supplies the ids and order; each entry is then reloaded in full, so N
             // hot menus cost N+1 queries.
             IList<MenuType> hotMenu = menuTypeOp.SelectHotMenu();
-            MenuType m = null;
             foreach (var menu in hotMenu) 
             {
                 // GetOneMenu is called directly, and whatever it returns is added, including a
                 // null for a missing menu.
-                m = menuTypeOp.GetOneMenu(menu.MenuId);
-                temp.Add(m);
+                menuTypes.Add(menuTypeOp.GetOneMenu(menu.MenuId));
             }
-            return temp;
+            return menuTypes;
         }
     }
 }

@@ -40,11 +40,11 @@ namespace WebConvert
                 finishSend += new FinishSend(SendEmail_finishSend);
             try
             {
-                Thread sendThead = new Thread(new ParameterizedThreadStart(Send));
-                sendThead.IsBackground = true;
+                Thread sendThread = new Thread(new ParameterizedThreadStart(Send));
+                sendThread.IsBackground = true;
                 // The send runs on a background thread, so failures there are not caught by this
                 // try block; Send catches them itself.
-                sendThead.Start(new object[] { sender, message });
+                sendThread.Start(new object[] { sender, message });
             }
             catch (Exception ex)
             {
