@@ -7,13 +7,13 @@ using ImpDDal;
 namespace Business
 {
     /// <summary>
-    /// Business facade for bids on an item.
+    /// Business facade for comments on a dish.
     /// </summary>
     public class BItemMsg
     {
         IItemMsg<ItemMsg> itemMsgOp = new ImpItemMsg();
         /// <summary>
-        /// 添加竞价
+        /// 添加评论
         /// </summary>
         /// <returns></returns>
         public int AddItemMsg(ItemMsg itemMsg)
@@ -25,20 +25,20 @@ namespace Business
             catch (Exception ex)
             {
 
-                // Rethrowing loses the inner exception, so a failed bid insert reaches the caller
+                // Rethrowing loses the inner exception, so a failed comment insert reaches the caller
                 // only as a message.
                 throw new Exception(ex.Message);
             }
         }
         /// <summary>
-        /// 获取竞价记录
+        /// 获取评论
         /// </summary>
         /// <returns></returns>
         public IList<ItemMsg> GetItemMsg(long itemId)
         {
             try
             {
-                // Bids are looked up by the item's long id.
+                // Comments are looked up by the item's long id.
                 return itemMsgOp.GetItemMsg(itemId);
             }
             catch (Exception ex)
